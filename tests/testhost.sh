@@ -24,7 +24,7 @@ echo 'PS1="\u@\h:\w# "' > "$home/.bashrc"
 touch "$home/.hushlogin"
 chown "$TEST_USER:" "$home/.bashrc" "$home/.hushlogin"
 
-if ! ss -ltn | grep -q "$TEST_HOST:22 "; then
+if ! ss -ltn "sport = :22" | grep -q LISTEN; then
     mkdir -p /run/sshd
     ssh-keygen -A >/dev/null
     /usr/sbin/sshd -o ListenAddress=$TEST_HOST -o Port=22 -o PasswordAuthentication=yes

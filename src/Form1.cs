@@ -110,13 +110,13 @@ namespace Push2Linux
                 g_filetorun = tbFileToRun.Text;
             }
 
-            // Builds the remote path of the uploaded file from the local file name. With src
-            // "C:\pkg\app.zip" and dest "/opt/app" or "/opt/app/", it gives "/opt/app/app.zip". A
-            // source needs a non-empty destination here, because Substring reads its last
-            // character.
+            // Builds the remote path of the uploaded file from the local file name, the part after
+            // the last '\' or '/'. With src "C:\pkg\app.zip" or "/pkg/app.zip" and dest "/opt/app"
+            // or "/opt/app/", it gives "/opt/app/app.zip". A source needs a non-empty destination
+            // here, because Substring reads its last character.
             if (g_src.Length > 0)
             {
-                tempArr = g_src.Split('\\');
+                tempArr = g_src.Split('\\', '/');
                 if ((g_dest.Substring(g_dest.Length - 1)) == "/")
                 {
                     g_tempsrc = g_dest + tempArr[tempArr.Length - 1];

@@ -34,6 +34,7 @@ namespace Push2Linux.Tests
                 Application.Run(form);
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
             Assert.True(shown.WaitOne(30000), "the window did not open");
             Form = form;
@@ -89,8 +90,22 @@ namespace Push2Linux.Tests
             return Status;
         }
 
+        /// <summary>
+        /// Closes the message boxes that are open, and returns how many there were.
+        /// </summary>
+        public int CloseMessageBoxes()
+        {
+            var boxes = Application.OpenForms.Cast<Form>().Where(form => form != Form).ToList();
+            foreach (Form box in boxes)
+            {
+                box.Invoke((MethodInvoker)box.Close);
+            }
+            return boxes.Count;
+        }
+
         public void Dispose()
         {
+            CloseMessageBoxes();
             Form.Invoke((MethodInvoker)Form.Close);
             thread.Join(10000);
         }

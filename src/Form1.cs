@@ -586,17 +586,9 @@ namespace Push2Linux
             IAsyncResult result = wrappedAction.BeginInvoke(host, null, null);
             if (result.AsyncWaitHandle.WaitOne(timeoutMilliseconds))
             {
-                try
-                {
-                    // EndInvoke rethrows any exception from the action. That exception is replaced
-                    // by a TimeoutException, so the original message is not passed on.
-                    wrappedAction.EndInvoke(result);
-                }
-                catch (Exception)
-                {
-                    threadToKill.Interrupt();
-                    throw new TimeoutException();
-                }
+                // EndInvoke rethrows any exception from the action, which reaches the caller as it
+                // is.
+                wrappedAction.EndInvoke(result);
             }
             else
             {

@@ -11,15 +11,9 @@ namespace Push2Linux.Tests
         static FormDriver StartWithArchive(string archive, string copyTo, bool unzip, bool script, string command)
         {
             var driver = new FormDriver();
-            driver.Set("tbHost", FormDriver.TestHost);
-            driver.Set("tbUser", FormDriver.TestUser);
-            driver.Set("tbPassword", FormDriver.TestPassword);
-            driver.Set("chkIncludeArchive", true);
-            driver.Set("tbSrc", archive);
-            driver.Set("tbDest", copyTo);
-            driver.Set("chbUnzip", unzip);
-            driver.Set("chbScript", script);
-            driver.Set("tbFileToRun", command);
+            driver.Set("tbHost", FormDriver.TestHost, "tbUser", FormDriver.TestUser, "tbPassword", FormDriver.TestPassword,
+                "chkIncludeArchive", true, "tbSrc", archive, "tbDest", copyTo, "chbUnzip", unzip, "chbScript", script,
+                "tbFileToRun", command);
             return driver;
         }
 

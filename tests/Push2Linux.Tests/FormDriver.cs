@@ -51,17 +51,25 @@ namespace Push2Linux.Tests
             return Form.Controls.Find(name, true).Single();
         }
 
-        public void Set(string name, object value)
+        /// <summary>
+        /// Sets controls by name, in pairs of a name and a value: a bool ticks a check box, a string
+        /// is typed as text.
+        /// </summary>
+        public void Set(params object[] namesAndValues)
         {
             Form.Invoke((MethodInvoker)(() =>
             {
-                if (value is bool)
+                for (int i = 0; i < namesAndValues.Length; i += 2)
                 {
-                    ((CheckBox)Find(name)).Checked = (bool)value;
-                }
-                else
-                {
-                    Find(name).Text = (string)value;
+                    Control control = Find((string)namesAndValues[i]);
+                    if (namesAndValues[i + 1] is bool)
+                    {
+                        ((CheckBox)control).Checked = (bool)namesAndValues[i + 1];
+                    }
+                    else
+                    {
+                        control.Text = (string)namesAndValues[i + 1];
+                    }
                 }
             }));
         }

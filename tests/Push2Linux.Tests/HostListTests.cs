@@ -19,14 +19,9 @@ namespace Push2Linux.Tests
             File.WriteAllText(archive, "true\n");
 
             var driver = new FormDriver();
-            driver.Set("tbUser", FormDriver.TestUser);
-            driver.Set("tbPassword", FormDriver.TestPassword);
-            driver.Set("chbxHostList", true);
-            driver.Set("tbLoadFromFile", hostsFile);
-            driver.Set("chkIncludeArchive", true);
-            driver.Set("tbSrc", archive);
-            driver.Set("tbDest", FormDriver.TestHome);
-            driver.Set("tbFileToRun", command);
+            driver.Set("tbUser", FormDriver.TestUser, "tbPassword", FormDriver.TestPassword, "chbxHostList", true,
+                "tbLoadFromFile", hostsFile, "chkIncludeArchive", true, "tbSrc", archive, "tbDest", FormDriver.TestHome,
+                "tbFileToRun", command);
             return driver;
         }
 

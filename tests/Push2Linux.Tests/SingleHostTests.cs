@@ -22,10 +22,8 @@ namespace Push2Linux.Tests
             string written = Path.Combine(FormDriver.TestHome, "single-" + Guid.NewGuid().ToString("N"));
             using (var driver = new FormDriver())
             {
-                driver.Set("tbHost", FormDriver.TestHost);
-                driver.Set("tbUser", FormDriver.TestUser);
-                driver.Set("tbPassword", FormDriver.TestPassword);
-                driver.Set("tbFileToRun", "echo ran > " + written);
+                driver.Set("tbHost", FormDriver.TestHost, "tbUser", FormDriver.TestUser, "tbPassword", FormDriver.TestPassword,
+                    "tbFileToRun", "echo ran > " + written);
 
                 string status = driver.Deploy();
 

@@ -94,13 +94,13 @@ namespace Push2Linux
             {
                 g_password = tbPassword.Text;
             }
-            if (tbSrc.Text != null)
+            if (chkIncludeArchive.Checked && tbSrc.Text != null)
             {
 
                 g_src = tbSrc.Text;
             }
 
-            if (tbDest.Text != null)
+            if (chkIncludeArchive.Checked && tbDest.Text != null)
             {
                 g_dest = tbDest.Text;
             }
@@ -112,12 +112,12 @@ namespace Push2Linux
 
             // Builds the remote path of the uploaded file from the local file name, the part after
             // the last '\' or '/'. With src "C:\pkg\app.zip" or "/pkg/app.zip" and dest "/opt/app"
-            // or "/opt/app/", it gives "/opt/app/app.zip". A source needs a non-empty destination
-            // here, because Substring reads its last character.
+            // or "/opt/app/", it gives "/opt/app/app.zip". An empty dest gives the bare "app.zip",
+            // which lands in the login directory.
             if (g_src.Length > 0)
             {
                 tempArr = g_src.Split('\\', '/');
-                if ((g_dest.Substring(g_dest.Length - 1)) == "/")
+                if (g_dest.Length == 0 || (g_dest.Substring(g_dest.Length - 1)) == "/")
                 {
                     g_tempsrc = g_dest + tempArr[tempArr.Length - 1];
                 }
@@ -128,7 +128,7 @@ namespace Push2Linux
             }
             else
             {
-                // With no source, the single-host path skips the copy and only runs the command.
+                // With no source, both paths skip the copy and only run the command.
                 nocopy = true;
             }
 
@@ -161,7 +161,10 @@ namespace Push2Linux
                                 if (testConnect(e1.host) == true)
                                 {
                                     tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Processing Host..." + e1.host });
-                                    CallWithTimeout(transferFileToHost, e1, defaultExecutionTimeForCopy);
+                                    if (nocopy == false)
+                                    {
+                                        CallWithTimeout(transferFileToHost, e1, defaultExecutionTimeForCopy);
+                                    }
                                     CallWithTimeout(executeCommandOnHost, e1, defaultExecutionTime);
                                     tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Successfully Completed " + e1.host });
                                 }
@@ -341,7 +344,7 @@ namespace Push2Linux
                     shell.WriteLine("cd " + aHost.copyTo);
                     shell.Expect(promptRegex);
 
-                    if (chbUnzip.Checked)
+                    if (chkIncludeArchive.Checked && chbUnzip.Checked)
                     {
                         tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Uncompressing archive..." + aHost.host }); //UNCOMPRESS ARCHIVE
                         // -o overwrites existing files without asking. A prompt would never match
@@ -351,7 +354,7 @@ namespace Push2Linux
                         tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Archive uncompressed " + aHost.host });
                     }
 
-                    if (chbScript.Checked)
+                    if (chkIncludeArchive.Checked && chbScript.Checked)
                     {
                         tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Running dos2unix on setup script..." + aHost.host });//RUN DOS2UNIX ON SCRIPT
                         // Strips Windows line endings so the script's lines run on Linux. chmod

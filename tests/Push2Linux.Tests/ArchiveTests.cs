@@ -49,19 +49,44 @@ namespace Push2Linux.Tests
         }
 
         [Fact]
-        public void CopyToWithTrailingSlashGetsTheFileName()
+        public void CopyToWithTrailingSlashOrLeftEmptyGetsTheFileName()
         {
-            string name = "plain-" + Guid.NewGuid().ToString("N") + ".sh";
+            // An empty "Copy Archive To" leaves the file in the login directory, where the shell starts.
+            foreach (string copyTo in new[] { FormDriver.TestHome + "/", "" })
+            {
+                string name = "plain-" + Guid.NewGuid().ToString("N") + ".sh";
+                string local = Path.Combine(Path.GetTempPath(), name);
+                File.WriteAllText(local, "true\n");
+
+                using (var driver = StartWithArchive(local, copyTo, false, false, "true"))
+                {
+                    Assert.Contains("[ALL DONE]", driver.Deploy());
+                    Assert.True(File.Exists(FormDriver.TestHome + "/" + name));
+                }
+                File.Delete(local);
+                File.Delete(FormDriver.TestHome + "/" + name);
+            }
+        }
+
+        [Fact]
+        public void UntickingUseArchiveScriptLeavesTheArchiveAndItsStepsOut()
+        {
+            string name = "unticked-" + Guid.NewGuid().ToString("N") + ".sh";
             string local = Path.Combine(Path.GetTempPath(), name);
             File.WriteAllText(local, "true\n");
 
-            using (var driver = StartWithArchive(local, FormDriver.TestHome + "/", false, false, "true"))
+            using (var driver = StartWithArchive(local, FormDriver.TestHome, true, true, "true"))
             {
-                Assert.Contains("[ALL DONE]", driver.Deploy());
-                Assert.True(File.Exists(FormDriver.TestHome + "/" + name));
+                driver.Set("chkIncludeArchive", false);
+                string status = driver.Deploy();
+
+                Assert.Contains("[ Switching to MASS COMMAND Execution Mode]", status);
+                Assert.DoesNotContain("Uncompressing archive...", status);
+                Assert.DoesNotContain("Running dos2unix on setup script...", status);
+                Assert.Contains("[ALL DONE]", status);
+                Assert.False(File.Exists(FormDriver.TestHome + "/" + name));
             }
             File.Delete(local);
-            File.Delete(FormDriver.TestHome + "/" + name);
         }
 
         [Fact]

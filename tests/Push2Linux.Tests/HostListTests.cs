@@ -53,6 +53,22 @@ namespace Push2Linux.Tests
         }
 
         [Fact]
+        public void WithNoArchiveTheCommandStillRunsOnEveryHost()
+        {
+            string written = Written();
+            using (var driver = StartWithHostsFile("echo ran >> " + written, Good))
+            {
+                driver.Set("tbSrc", "", "chkIncludeArchive", false);
+                string status = driver.Deploy();
+
+                Assert.DoesNotContain("Copying archive to...", status);
+                Assert.Contains("Successfully Completed " + FormDriver.TestHost, status);
+                Assert.Equal("ran\n", File.ReadAllText(written));
+            }
+            File.Delete(written);
+        }
+
+        [Fact]
         public void FailingHostsAreLoggedWithTheirReasonAndTheListGoesOn()
         {
             string written = Written();

@@ -225,11 +225,12 @@ namespace Push2Linux
                 }
 
                 tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "[ALL DONE] " });
-                // Stops the auto-scroll timer. This happens only when the run gets this far.
+                // Stops the auto-scroll timer. The catch below stops it on a failed run.
                 tm.Stop();
             }
             catch (Exception error)
             {
+                tm.Stop();
                 MessageBox.Show("Failed to deploy " + error.Message);
             }
 
@@ -247,11 +248,15 @@ namespace Push2Linux
 
         private void btnDeploy_Click(object sender, EventArgs e)
         {
+            // RunWorkerAsync would throw while a previous run is still busy.
+            if (_bckworker.IsBusy)
+            {
+                return;
+            }
             // A 50 ms tick keeps the log scrolled to the bottom while the worker appends lines.
             tm.Interval = 50;
             tm.Start();
             tm.Tick += new EventHandler(OnTimerEvent);
-            // RunWorkerAsync throws if a previous run is still busy.
             _bckworker.RunWorkerAsync();
         }
         
@@ -314,8 +319,8 @@ namespace Push2Linux
         
 
         /// <summary>
-        /// This runs inside CallWithTimeout's thread. Errors are shown here and not rethrown, so
-        /// the caller sees a normal return.
+        /// This runs inside CallWithTimeout's thread. Errors are shown here and rethrown, so the
+        /// caller logs the host as failed.
         /// </summary>
         private void executeCommandOnHost(Host aHost)
         {
@@ -376,6 +381,7 @@ namespace Push2Linux
             catch (Exception error)
             {
                 MessageBox.Show("Unable to Deploy to device " + error.Message);
+                throw;
             }
             finally
             {
@@ -550,7 +556,7 @@ namespace Push2Linux
             System.Net.IPAddress ipAddress = System.Net.Dns.GetHostAddresses(hostname)[0];
             
             var success = false;
-            using (var sock = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp))
+            using (var sock = new System.Net.Sockets.Socket(ipAddress.AddressFamily, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp))
             {
                 try
                 {

@@ -146,27 +146,27 @@ namespace Push2Linux
 
 
                         hostList = getHostsToProcessFromFile();
-                        foreach (Host e1 in hostList)
+                        foreach (Host listedHost in hostList)
                         {
                             try
                             {
 
 
-                                e1.commandToExecute = g_filetorun;
-                                e1.archive = g_src;
-                                e1.copyTo = g_dest;
-                                e1.fileLocation = g_tempsrc;
+                                listedHost.commandToExecute = g_filetorun;
+                                listedHost.archive = g_src;
+                                listedHost.copyTo = g_dest;
+                                listedHost.fileLocation = g_tempsrc;
                                 // Probing port 22 first avoids starting SSH on a host that cannot
                                 // be reached.
-                                if (testConnect(e1.host) == true)
+                                if (testConnect(listedHost.host) == true)
                                 {
-                                    tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Processing Host..." + e1.host });
+                                    tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Processing Host..." + listedHost.host });
                                     if (nocopy == false)
                                     {
-                                        CallWithTimeout(transferFileToHost, e1, defaultExecutionTimeForCopy);
+                                        CallWithTimeout(transferFileToHost, listedHost, defaultExecutionTimeForCopy);
                                     }
-                                    CallWithTimeout(executeCommandOnHost, e1, defaultExecutionTime);
-                                    tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Successfully Completed " + e1.host });
+                                    CallWithTimeout(executeCommandOnHost, listedHost, defaultExecutionTime);
+                                    tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Successfully Completed " + listedHost.host });
                                 }
                                 else
                                 {
@@ -178,7 +178,7 @@ namespace Push2Linux
                             }
                             catch (Exception error)
                             {
-                                tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Failed to process host..." + e1.host + " " + error.Message });
+                                tbStatus.Invoke(new UpdateTextCallBack(this.updateStatusText), new object[] { "Failed to process host..." + listedHost.host + " " + error.Message });
 
                             }
                         }
@@ -274,7 +274,7 @@ namespace Push2Linux
 
             filePath = tbLoadFromFile.Text;
 
-            string[] spEngel;
+            string[] fields;
             List<Host> hostList = new List<Host>();
             if (System.IO.File.Exists(filePath) == true)
             {
@@ -284,20 +284,20 @@ namespace Push2Linux
                     while ((line = objReader.ReadLine()) != null)
                     {
 
-                        spEngel = line.Split(',');
-                        for (int i = 0; i < spEngel.Length; i++)
+                        fields = line.Split(',');
+                        for (int i = 0; i < fields.Length; i++)
                         {
                             if (i == 0)
                             {
-                                aHost.host = spEngel[0].Trim();
+                                aHost.host = fields[0].Trim();
                             }
                             else if (i == 1)
                             {
-                                aHost.username = spEngel[1].Trim();
+                                aHost.username = fields[1].Trim();
                             }
                             else if (i == 2)
                             {
-                                aHost.password = spEngel[2].Trim();
+                                aHost.password = fields[2].Trim();
                             }
 
                         }
@@ -584,10 +584,10 @@ namespace Push2Linux
             // Captured by the lambda so that the waiting thread can interrupt the thread running
             // the action.
             System.Threading.Thread threadToKill = null;
-            Action<Host> wrappedAction = (Host Host) =>
+            Action<Host> wrappedAction = (Host hostToRun) =>
             {
                 threadToKill = System.Threading.Thread.CurrentThread;
-                action(Host);
+                action(hostToRun);
             };
 
             // Delegate BeginInvoke runs the action on a thread-pool thread while this thread

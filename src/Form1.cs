@@ -280,7 +280,6 @@ namespace Push2Linux
             {
                 using (System.IO.StreamReader objReader = new System.IO.StreamReader(filePath))
                 {
-                    line = string.Empty;
                     while ((line = objReader.ReadLine()) != null)
                     {
 
@@ -304,7 +303,6 @@ namespace Push2Linux
                         hostList.Add(aHost);
                         // A fresh Host is created per line so that list entries never share one
                         // object.
-                        aHost = null;
                         aHost = new Host();
                     }
                 }
@@ -465,9 +463,7 @@ namespace Push2Linux
 
         private void btnBrowseLFF_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFile = null;
-
-            openFile = new OpenFileDialog(); 
+            OpenFileDialog openFile = new OpenFileDialog();
 
             openFile.AddExtension = true;
             openFile.Filter = "Text files (*.txt)|*.txt";
@@ -483,10 +479,7 @@ namespace Push2Linux
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFile = null;
-
-            openFile = new OpenFileDialog();
-            
+            OpenFileDialog openFile = new OpenFileDialog();
             openFile.AddExtension = true;
             openFile.Filter = "zip files (*.zip)|*.zip|bash scripts (*.sh)|*.sh";
 

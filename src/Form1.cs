@@ -480,6 +480,7 @@ namespace Push2Linux
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFile = new OpenFileDialog();
+
             openFile.AddExtension = true;
             openFile.Filter = "zip files (*.zip)|*.zip|bash scripts (*.sh)|*.sh";
 
